@@ -25,6 +25,7 @@ namespace Game
 		public const byte MODE_INTRO = 3;
 		public const byte MODE_MENU = 4;
 		public const byte MODE_GAME = 5;
+		public enum MODE {QUIT = MODE_EXIT, LOAD = MODE_SAVING, SPLASH = MODE_SPLASH, INTRO = MODE_INTRO, MENU = MODE_MENU, GAME = MODE_GAME};
 		
 		/// <summary>
 		/// Perspectives are numbered 0 to 4 with no gaps.
@@ -34,6 +35,7 @@ namespace Game
 		public const byte PERSPECTIVE_DIRIGIBLE = 2;
 		public const byte PERSPECTIVE_TOWN = 3;
 		public const byte PERSPECTIVE_MAP = 4;
+		public enum PERSPECTIVE {CHARACTER_CREATION = PERSPECTIVE_CHARACTER_CREATION, OVERHEAD = PERSPECTIVE_OVERHEAD, DIRIGIBLE = PERSPECTIVE_DIRIGIBLE, TOWN = PERSPECTIVE_TOWN, MAP = PERSPECTIVE_MAP};
 		
 		public const byte MENU_MODE_MAIN = 0;
 		public const byte MENU_MODE_CREDITS = 1;
@@ -132,6 +134,10 @@ namespace Game
 		public const byte OBJ_BARREL = 13;
 		public const byte OBJ_WALL = 14;
 		public const byte OBJ_WINDOW = 15;
+		/// <summary>
+		/// A hut is entered by its door.
+		/// </summary>
+		public enum TOWN_OBJECT {DOOR = OBJ_HUT, BARREL = OBJ_BARREL};
 		
 		/// <summary>
 		/// Heights and depths are in character cells.
@@ -236,6 +242,7 @@ namespace Game
 		public const byte WAVE_DOWN = 2;
 		public const byte WAVE_LEFT = 3;
 		public const byte WAVE_RIGHT = 4;
+		public enum WAVE_TILE {NONE = WAVE_NONE, NORTH_IN = WAVE_UP, SOUTH_IN = WAVE_DOWN, WEST_IN = WAVE_LEFT, EAST_IN = WAVE_RIGHT};
 		
 		public const byte INTRO_TEXT_UNFURL_COUNT = 3;
 		
@@ -442,6 +449,12 @@ namespace Game
 		public const short MAX_GROUND_TILES = 14;
 		
 		/// <summary>
+		/// What is dropped on scorch burns and what is dropped in a swamp sinks. The two paths are
+		/// built floors that Clear takes back a step at a time: boards, yard, then soil.
+		/// </summary>
+		public enum GROUND_TILE {DEEP_WATER = TIL_DEEP_SEA, WATER = TIL_SHALLOW_WATER, SAND = TIL_SAND, DIRT = TIL_SOIL, SCORCH = TIL_LAVA, SWAMP = TIL_YOUTH_WATER, DIRT_PATH = TIL_YARD, SAND_PATH = TIL_BOARDS, LEAVES = TIL_SNOW};
+		
+		/// <summary>
 		/// Length 14 must match MAX_GROUND_TILES, because each ground tile id from 1 to 13 indexes
 		/// this array directly. Index 0 is never assigned in the static constructor and keeps its
 		/// default of 0.
@@ -477,8 +490,8 @@ namespace Game
 		public const short TIL_GARLIC_PLANT = 18;
 		
 		/// <summary>
-		/// Ids 19 to 31, 43 to 47 and 67 to 250 are unused. Their table slots stay at default
-		/// values.
+		/// Ids 19 to 26 are the ON_TILE kinds that no island grows. Ids 27 to 31, 43 to 47 and 67
+		/// to 250 are unused. Their table slots stay at default values.
 		/// </summary>
 		public const short TIL_DWELLING = 32;
 		public const short TIL_WINDMILL = 33;
@@ -511,6 +524,18 @@ namespace Game
 		public const short TIL_SEAWEED = 64;
 		public const short TIL_ROASTED_SEAWEED = 65;
 		public const short TIL_SEA_FOOD = 66;
+		
+		/// <summary>
+		/// Trees that islands grow, what harvesting gives, and the buildings in the states that
+		/// BUILD_MENU places. The kinds that no island grows take the unused ids 19 to 26.
+		/// </summary>
+		public enum ON_TILE {
+			PINE_TREE = TIL_SPRUCE, HIGH_PINE_TREE = TIL_YEW, DECIDUOUS_TREE = TIL_OAK, YOUNG_PINE_TREE = TIL_WOODY_SAPPLING, SAPLING = TIL_SAPPLING,
+			TREE = TIL_WOOD, WOOD = TIL_WOOD, LOG = TIL_WOOD, STICK = TIL_WOOD, BRANCH = TIL_WOOD, STRAW = TIL_WOOD,
+			APPLE = TIL_ORACOT, BERRIES = TIL_ORACOT, PINE_CONE = TIL_SAPPLING, ACORN = TIL_SAPPLING, SEED = TIL_SAPPLING, OAK = TIL_OAK,
+			LAMP_OFF = TIL_WINDMILL, LAMP_ON = TIL_OFF_WINDMILL, BUOY_OFF = TIL_WATERMILL, BUOY_ON = TIL_OFF_WATERMILL, MARKER_STONE = TIL_MARKER,
+			TALL_PINE_TREE = 19, YOUNG_DECIDUOUS_TREE, YOUNG_TREE, SMALL_TREE, BUSH, YOUNG_OAK, SEEDLING, TREE_STUMP_SMALL
+		};
 		
 		/// <summary>
 		/// Scenery ids stop at 255. The technical ids that follow exceed the byte range, which is

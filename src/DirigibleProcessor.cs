@@ -68,7 +68,7 @@ namespace Game
             if (input.pKey)
             {
                 beeper.BeepAcknowledge();
-                GameState.perspective = (short)Constant.PERSPECTIVE.INVENTORY;
+                GameState.perspective = (short)Constant.PERSPECTIVE.MAP;
             }
         }
 

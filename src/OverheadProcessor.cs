@@ -264,10 +264,9 @@ namespace Game
                     }
                     GameState.onMap[x, z] = (short)Constant.ON_TILE.TREE_STUMP_SMALL;
                     break;
-                // The message says x2 but 5 branches are given.
                 case (short)Constant.ON_TILE.BUSH:
                     beeper.BeepAcknowledge();
-                    GameUtil.SetMessage(ProgramState.text.GetText("harvested") + ProgramState.text.GetOnTileName((short)Constant.ON_TILE.BRANCH) + " (x2)");
+                    GameUtil.SetMessage(ProgramState.text.GetText("harvested") + ProgramState.text.GetOnTileName((short)Constant.ON_TILE.BRANCH) + " (x5)");
                     InventoryUtil.Give(GameState.inventory, (short)Constant.ON_TILE.BRANCH, 5);
                     GameState.onMap[x, z] = 0;
                     break;
@@ -389,7 +388,7 @@ namespace Game
             {
                 beeper.BeepAcknowledge();
 
-                GameUtil.SetMessage(ProgramState.text.GetText("placed") + ProgramState.text.GetOnTileName(buildTemplate.groundTile));
+                GameUtil.SetMessage(ProgramState.text.GetText("placed") + ProgramState.text.GetGroundTileName(buildTemplate.groundTile));
 
                 GameState.groundMap[x, z] = buildTemplate.groundTile;
             }
@@ -493,7 +492,7 @@ namespace Game
             if (input.pKey)
             {
                 beeper.BeepAcknowledge();
-                GameState.perspective = (short)Constant.PERSPECTIVE.INVENTORY;
+                GameState.perspective = (short)Constant.PERSPECTIVE.MAP;
             }
         }
 

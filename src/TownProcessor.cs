@@ -188,7 +188,7 @@ namespace Game
             {
                 beeper.BeepAcknowledge();
                 GameState.inTown = -1;
-                GameState.perspective = (short)Constant.PERSPECTIVE.INVENTORY;
+                GameState.perspective = (short)Constant.PERSPECTIVE.MAP;
             }
         }
 
