@@ -16,6 +16,9 @@ namespace Game
 		private static readonly int[] TERMINAL_COLOURS = {30, 34, 32, 36, 31, 35, 33, 37, 90, 94, 92, 96, 91, 95, 93, 97};
 
 		private OverheadRenderer overheadRenderer = new OverheadRenderer();
+		private DirigibleRenderer dirigibleRenderer = new DirigibleRenderer();
+		private TownRenderer townRenderer = new TownRenderer();
+		private MapRenderer mapRenderer = new MapRenderer();
 
 		public void Draw()
 		{
@@ -106,6 +109,18 @@ namespace Game
 			switch (GameState.perspective) {
 				case (short)Constant.PERSPECTIVE.OVERHEAD:
 					overheadRenderer.Draw();
+					break;
+
+				case (short)Constant.PERSPECTIVE.DIRIGIBLE:
+					dirigibleRenderer.Draw();
+					break;
+
+				case (short)Constant.PERSPECTIVE.TOWN:
+					townRenderer.Draw();
+					break;
+
+				case (short)Constant.PERSPECTIVE.MAP:
+					mapRenderer.Draw();
 					break;
 			}
 			DrawMessage();

@@ -18,6 +18,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void KeysFromTheTerminalSetTheirFieldsUntilReset()
+        {
+            input.Press(new System.ConsoleKeyInfo('\0', System.ConsoleKey.UpArrow, false, false, true));
+            input.Press(new System.ConsoleKeyInfo('\0', System.ConsoleKey.DownArrow, false, false, false));
+            input.Press(new System.ConsoleKeyInfo('+', System.ConsoleKey.OemPlus, true, false, false));
+            input.Press(new System.ConsoleKeyInfo('Q', System.ConsoleKey.Q, true, false, false));
+            Assert.True(input.ctrlUpKey && input.downKey && input.plusKey && input.qKey && input.anyKey);
+            Assert.False(input.upKey || input.ctrlDownKey);
+            input.Reset();
+            Assert.False(input.ctrlUpKey || input.downKey || input.plusKey || input.qKey || input.anyKey);
+        }
+
+        [Fact]
         public void InventoryAddsToTheSlotHoldingTheItemAndEmptiesSpentSlots()
         {
             TestWorld.Reset();
