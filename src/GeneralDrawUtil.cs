@@ -120,6 +120,20 @@ namespace Game
             DrawText(text, textX, y + 1);
         }
 
+        /// <summary>
+        /// Fills the rectangle with the colour, clearing its characters.
+        /// </summary>
+        public static void FillRectangle(short colour, int x1, int y1, int x2, int y2)
+        {
+            for (int x = x1; x < x2; x++)
+            {
+                for (int y = y1; y < y2; y++)
+                {
+                    DrawCharacter(colour, colour, ' ', x, y);
+                }
+            }
+        }
+
         public static void DrawBox(short colour, int x1, int y1, int x2, int y2)
         {
             DrawFrame(colour, x1, y1, x2, y2, "┌┐└┘");

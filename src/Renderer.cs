@@ -143,7 +143,7 @@ namespace Game
 
 		private void FillScreen(short colour)
 		{
-			GeneralDrawUtil.DrawBox(colour, -1, -1, ProgramState.screenWidth + 1, ProgramState.screenHeight + 1);
+			GeneralDrawUtil.FillRectangle(colour, 0, 0, ProgramState.screenWidth, ProgramState.screenHeight);
 		}
 
 		private void DrawCentredText(string text, short colour, int y)

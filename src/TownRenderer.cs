@@ -52,14 +52,14 @@ namespace Game
 			int floorHeight = GetFloorHeight();
 			int floorBottom = floorHeight + Constant.DRAWN_FLOOR_DEPTH;
 			if (inHut) {
-				FillRectangle(6, 0, 0, ProgramState.screenWidth, floorHeight);
-				FillRectangle(4, 0, floorHeight, ProgramState.screenWidth, floorBottom);
+				GeneralDrawUtil.FillRectangle(6, 0, 0, ProgramState.screenWidth, floorHeight);
+				GeneralDrawUtil.FillRectangle(4, 0, floorHeight, ProgramState.screenWidth, floorBottom);
 			}
 			else {
 				int horizonHeight = floorHeight - Constant.DRAWN_FLOOR_HEIGHT + Constant.DRAWN_HORIZON_HEIGHT;
-				FillRectangle(deserted ? (short)8 : (short)9, 0, 0, ProgramState.screenWidth, horizonHeight);
-				FillRectangle(deserted ? (short)7 : (short)11, 0, horizonHeight, ProgramState.screenWidth, floorHeight);
-				FillRectangle(deserted ? (short)6 : (short)2, 0, floorHeight, ProgramState.screenWidth, floorBottom);
+				GeneralDrawUtil.FillRectangle(deserted ? (short)8 : (short)9, 0, 0, ProgramState.screenWidth, horizonHeight);
+				GeneralDrawUtil.FillRectangle(deserted ? (short)7 : (short)11, 0, horizonHeight, ProgramState.screenWidth, floorHeight);
+				GeneralDrawUtil.FillRectangle(deserted ? (short)6 : (short)2, 0, floorHeight, ProgramState.screenWidth, floorBottom);
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace Game
 				case Constant.OBJ_MOUNTAIN:
 					// Each row down widens by a column on both sides; the top rows are snow.
 					for (int row = 0; row < Constant.DRAWN_MOUNTAIN_HEIGHT; row++) {
-						FillRectangle(row < Constant.DRAWN_SNOW_HEIGHT ? (short)15 : (short)8, x - row, baseY - Constant.DRAWN_MOUNTAIN_HEIGHT + row + 1, x + row + 1, baseY - Constant.DRAWN_MOUNTAIN_HEIGHT + row + 2);
+						GeneralDrawUtil.FillRectangle(row < Constant.DRAWN_SNOW_HEIGHT ? (short)15 : (short)8, x - row, baseY - Constant.DRAWN_MOUNTAIN_HEIGHT + row + 1, x + row + 1, baseY - Constant.DRAWN_MOUNTAIN_HEIGHT + row + 2);
 					}
 					break;
 
@@ -95,22 +95,22 @@ namespace Game
 					break;
 
 				case Constant.OBJ_HUT:
-					FillRectangle(6, x - Constant.DRAWN_HALF_HUT_WIDTH, baseY - Constant.DRAWN_HUT_HEIGHT + 1, x + Constant.DRAWN_HALF_HUT_WIDTH, baseY + 1);
-					FillRectangle(4, x - Constant.DRAWN_HALF_HUT_WIDTH - 2, baseY - Constant.DRAWN_HUT_HEIGHT - 1, x + Constant.DRAWN_HALF_HUT_WIDTH + 2, baseY - Constant.DRAWN_HUT_HEIGHT + 1);
-					FillRectangle(0, x - Constant.DRAWN_HUT_DOOR_WIDTH / 2, baseY - Constant.DRAWN_HUT_DOOR_HEIGHT + 1, x + Constant.DRAWN_HUT_DOOR_WIDTH / 2, baseY + 1);
+					GeneralDrawUtil.FillRectangle(6, x - Constant.DRAWN_HALF_HUT_WIDTH, baseY - Constant.DRAWN_HUT_HEIGHT + 1, x + Constant.DRAWN_HALF_HUT_WIDTH, baseY + 1);
+					GeneralDrawUtil.FillRectangle(4, x - Constant.DRAWN_HALF_HUT_WIDTH - 2, baseY - Constant.DRAWN_HUT_HEIGHT - 1, x + Constant.DRAWN_HALF_HUT_WIDTH + 2, baseY - Constant.DRAWN_HUT_HEIGHT + 1);
+					GeneralDrawUtil.FillRectangle(0, x - Constant.DRAWN_HUT_DOOR_WIDTH / 2, baseY - Constant.DRAWN_HUT_DOOR_HEIGHT + 1, x + Constant.DRAWN_HUT_DOOR_WIDTH / 2, baseY + 1);
 					break;
 
 				case Constant.OBJ_PERSON:
 					// Hair, face, clothes and shoes, from the top at the DRAWN_PERSON_ offsets.
 					int top = baseY - Constant.DRAWN_PERSON_SHOE_HEIGHT;
-					FillRectangle(6, x - 2, top + Constant.DRAWN_PERSON_HAIR_HEIGHT, x + 3, top + Constant.DRAWN_PERSON_FACE_HEIGHT);
-					FillRectangle(12, x - 2, top + Constant.DRAWN_PERSON_FACE_HEIGHT, x + 3, top + Constant.DRAWN_PERSON_BELT_HEIGHT);
-					FillRectangle(1, x - 3, top + Constant.DRAWN_PERSON_BELT_HEIGHT, x + 4, top + Constant.DRAWN_PERSON_SHOE_HEIGHT);
-					FillRectangle(0, x - 2, top + Constant.DRAWN_PERSON_SHOE_HEIGHT, x + 3, baseY + 1);
+					GeneralDrawUtil.FillRectangle(6, x - 2, top + Constant.DRAWN_PERSON_HAIR_HEIGHT, x + 3, top + Constant.DRAWN_PERSON_FACE_HEIGHT);
+					GeneralDrawUtil.FillRectangle(12, x - 2, top + Constant.DRAWN_PERSON_FACE_HEIGHT, x + 3, top + Constant.DRAWN_PERSON_BELT_HEIGHT);
+					GeneralDrawUtil.FillRectangle(1, x - 3, top + Constant.DRAWN_PERSON_BELT_HEIGHT, x + 4, top + Constant.DRAWN_PERSON_SHOE_HEIGHT);
+					GeneralDrawUtil.FillRectangle(0, x - 2, top + Constant.DRAWN_PERSON_SHOE_HEIGHT, x + 3, baseY + 1);
 					break;
 
 				case Constant.OBJ_BARREL:
-					FillRectangle(6, x - Constant.DRAWN_HALF_BARREL_WIDTH, baseY - Constant.DRAWN_BARREL_HEIGHT + 1, x + Constant.DRAWN_HALF_BARREL_WIDTH, baseY + 1);
+					GeneralDrawUtil.FillRectangle(6, x - Constant.DRAWN_HALF_BARREL_WIDTH, baseY - Constant.DRAWN_BARREL_HEIGHT + 1, x + Constant.DRAWN_HALF_BARREL_WIDTH, baseY + 1);
 					GeneralDrawUtil.DrawColouredText(new string('═', Constant.DRAWN_BARREL_WIDTH), 0, x - Constant.DRAWN_HALF_BARREL_WIDTH, baseY - Constant.DRAWN_BARREL_HEIGHT / 2);
 					break;
 
@@ -125,11 +125,11 @@ namespace Game
 					// and the gondola hanging below.
 					DrawEllipse(7, x, baseY, Constant.DRAWN_HALF_SMALL_BLIMP_WIDTH, Constant.DRAWN_SMALL_BLIMP_HEIGHT / 2);
 					DrawEllipse(15, x + Constant.DRAWN_HALF_SMALL_BLIMP_WIDTH - Constant.DRAWN_SMALL_BLIMP_NOSE_WIDTH / 2, baseY, Constant.DRAWN_SMALL_BLIMP_NOSE_WIDTH / 2, Constant.DRAWN_SMALL_BLIMP_NOSE_HEIGHT / 2);
-					FillRectangle(4, x - 4, baseY + Constant.DRAWN_SMALL_BLIMP_HEIGHT / 2 + 1, x + 4, baseY + Constant.DRAWN_SMALL_BLIMP_HEIGHT / 2 + 3);
+					GeneralDrawUtil.FillRectangle(4, x - 4, baseY + Constant.DRAWN_SMALL_BLIMP_HEIGHT / 2 + 1, x + 4, baseY + Constant.DRAWN_SMALL_BLIMP_HEIGHT / 2 + 3);
 					break;
 
 				case Constant.OBJ_WALL:
-					FillRectangle(6, x - Constant.DRAWN_HALF_WALL_WIDTH, baseY - Constant.DRAWN_WALL_HEIGHT - Constant.DRAWN_FLOOR_DEPTH, x + Constant.DRAWN_HALF_WALL_WIDTH, baseY + 2);
+					GeneralDrawUtil.FillRectangle(6, x - Constant.DRAWN_HALF_WALL_WIDTH, baseY - Constant.DRAWN_WALL_HEIGHT - Constant.DRAWN_FLOOR_DEPTH, x + Constant.DRAWN_HALF_WALL_WIDTH, baseY + 2);
 					break;
 
 				case Constant.OBJ_WINDOW:
@@ -141,7 +141,7 @@ namespace Game
 		private void DrawTree(int x, int y, int radius, int halfTrunkWidth, short colour)
 		{
 			// The trunk reaches from the middle of the crown down to the floor.
-			FillRectangle(6, x - halfTrunkWidth / 2, y, x + halfTrunkWidth / 2 + 1, GetFloorHeight());
+			GeneralDrawUtil.FillRectangle(6, x - halfTrunkWidth / 2, y, x + halfTrunkWidth / 2 + 1, GetFloorHeight());
 			DrawEllipse(colour, x, y, radius, radius / 2);
 		}
 
@@ -152,15 +152,6 @@ namespace Game
 					if ((double)x * x / (radiusX * radiusX) + (double)y * y / (radiusY * radiusY) <= 1) {
 						GeneralDrawUtil.DrawCharacter(colour, colour, ' ', centreX + x, centreY + y);
 					}
-				}
-			}
-		}
-
-		private void FillRectangle(short colour, int x1, int y1, int x2, int y2)
-		{
-			for (int x = x1; x < x2; x++) {
-				for (int y = y1; y < y2; y++) {
-					GeneralDrawUtil.DrawCharacter(colour, colour, ' ', x, y);
 				}
 			}
 		}
