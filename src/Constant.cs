@@ -699,7 +699,7 @@ namespace Game
 		/// <summary>
 		/// 180/π, for converting radians to degrees.
 		/// </summary>
-		public const double INVERSE_RAD_VALD = 57.29577951308232f;
+		public const double INVERSE_RAD_VALD = 57.29577951308232;
 		
 		/// <summary>
 		/// Same length and indexing as GROUND_BACK_COLOURS; unassigned slots hold the default '\0'
