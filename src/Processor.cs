@@ -57,9 +57,9 @@ namespace Game
                 input.Reset();
 
                 int thisPassTime = (int)(ProgramUtil.GetMillis() - currentTime);
-                if (thisPassTime < 15)
+                if (thisPassTime < Constant.PROCESS_TICK)
                 {
-                    System.Threading.Thread.Sleep(15 - thisPassTime);
+                    System.Threading.Thread.Sleep(Constant.PROCESS_TICK - thisPassTime);
                 }
             }
 
@@ -82,7 +82,7 @@ namespace Game
 
             if (ProgramState.mode != (int)Constant.MODE.SPLASH)
             {
-                if (currentTime >= lastMessageUpdate + 100)
+                if (currentTime >= lastMessageUpdate + Constant.MESSAGE_TICK)
                 {
                     if (ProgramState.messageTick > 0)
                     {
@@ -97,21 +97,21 @@ namespace Game
                 }
             }
 
-            if (currentTime >= lastFlashUpdate + 200)
+            if (currentTime >= lastFlashUpdate + Constant.FLASH_TICK)
             {
                 ProgramState.flash = !ProgramState.flash;
                 ProgramState.marqueeIndex++;
-                if (ProgramState.marqueeIndex > 1023)
+                if (ProgramState.marqueeIndex > Constant.MAX_MARQUEE_LENGTH)
                 {
                     ProgramState.marqueeIndex = 0;
                 }
                 lastFlashUpdate = currentTime;
             }
 
-            if (currentTime >= lastLoadingSpinnerUpdate + 50)
+            if (currentTime >= lastLoadingSpinnerUpdate + Constant.LOADING_SPINNER_TICK)
             {
                 ProgramState.loadingSpinner++;
-                if (ProgramState.loadingSpinner > 11)
+                if (ProgramState.loadingSpinner > Constant.LOADING_SPINNER_STATES)
                 {
                     ProgramState.loadingSpinner = 0;
                 }
