@@ -144,9 +144,9 @@ namespace Game
             // when the marker is off the map.
             GameState.markerOverTown = GameUtil.GetNearestTownIndex(overheadX, overheadZ);
 
-            // The map is 1024 by 1024. Marker positions past the edge are ignored so the map
-            // arrays are never indexed out of range.
-            if (overheadX < 0 || overheadX >= 1024 || overheadZ < 0 || overheadZ >= 1024)
+            // Marker positions past the edge of the map are ignored so the map arrays are never
+            // indexed out of range.
+            if (overheadX < 0 || overheadX >= Constant.WORLD_WIDTH || overheadZ < 0 || overheadZ >= Constant.WORLD_DEPTH)
             {
                 return;
             }
@@ -382,9 +382,9 @@ namespace Game
                 InventoryUtil.Take(GameState.inventory, buildTemplate.resources[i, 0], buildTemplate.resources[i, 1]);
             }
 
-            // A template value of -1 means that layer is left unchanged. A template can set the
-            // ground, the on-tile, or both.
-            if (buildTemplate.groundTile != -1)
+            // A template value of INVALID means that layer is left unchanged. A template can set
+            // the ground, the on-tile, or both.
+            if (buildTemplate.groundTile != Constant.INVALID)
             {
                 beeper.BeepAcknowledge();
 
@@ -393,7 +393,7 @@ namespace Game
                 GameState.groundMap[x, z] = buildTemplate.groundTile;
             }
 
-            if (buildTemplate.onTile != -1)
+            if (buildTemplate.onTile != Constant.INVALID)
             {
                 beeper.BeepAcknowledge();
 
@@ -405,7 +405,7 @@ namespace Game
             // A marker stone also registers an entity so Clear can remove it later.
             if (buildTemplate.onTile == (short)Constant.ON_TILE.MARKER_STONE)
             {
-                GameUtil.AddEntity("Marker stone", x, z, 2);
+                GameUtil.AddEntity("Marker stone", x, z, Constant.ENTITY_MARKER);
             }
         }
 
@@ -439,34 +439,34 @@ namespace Game
         /// </summary>
         private void ProcessFlying()
         {
-            if (GameState.playerY >= 2)
+            if (GameState.playerY >= Constant.MIN_FLIGHT_HEIGHT)
             {
-                if (input.leftKey && (GameState.playerVelocityX - 0.1f >= -0.4f))
+                if (input.leftKey && (GameState.playerVelocityX - Constant.BLIMP_VELOCITY_HORIZONTAL_TRIM >= -Constant.MAX_HORIZONTAL_VELOCITY))
                 {
-                    GameState.playerVelocityX -= 0.1f;
+                    GameState.playerVelocityX -= Constant.BLIMP_VELOCITY_HORIZONTAL_TRIM;
                 }
-                if (input.rightKey && (GameState.playerVelocityX + 0.1f <= 0.4f))
+                if (input.rightKey && (GameState.playerVelocityX + Constant.BLIMP_VELOCITY_HORIZONTAL_TRIM <= Constant.MAX_HORIZONTAL_VELOCITY))
                 {
-                    GameState.playerVelocityX += 0.1f;
+                    GameState.playerVelocityX += Constant.BLIMP_VELOCITY_HORIZONTAL_TRIM;
                 }
 
-                if (input.upKey && (GameState.playerVelocityZ - 0.1f >= -0.2f))
+                if (input.upKey && (GameState.playerVelocityZ - Constant.BLIMP_VELOCITY_LONGITUDINAL_TRIM >= -Constant.MAX_LONGITUDINAL_VELOCITY))
                 {
-                    GameState.playerVelocityZ -= 0.1f;
+                    GameState.playerVelocityZ -= Constant.BLIMP_VELOCITY_LONGITUDINAL_TRIM;
                 }
-                if (input.downKey && (GameState.playerVelocityZ + 0.1f <= 0.2f))
+                if (input.downKey && (GameState.playerVelocityZ + Constant.BLIMP_VELOCITY_LONGITUDINAL_TRIM <= Constant.MAX_LONGITUDINAL_VELOCITY))
                 {
-                    GameState.playerVelocityZ += 0.1f;
+                    GameState.playerVelocityZ += Constant.BLIMP_VELOCITY_LONGITUDINAL_TRIM;
                 }
 
             }
-            if (input.plusKey && (GameState.playerVelocityY + 0.1f <= 0.1f))
+            if (input.plusKey && (GameState.playerVelocityY + Constant.BLIMP_VELOCITY_VERTICAL_TRIM <= Constant.MAX_VERTICAL_VELOCITY))
             {
-                GameState.playerVelocityY += 0.1f;
+                GameState.playerVelocityY += Constant.BLIMP_VELOCITY_VERTICAL_TRIM;
             }
-            if (input.minusKey && (GameState.playerVelocityY - 0.1f >= -0.1f))
+            if (input.minusKey && (GameState.playerVelocityY - Constant.BLIMP_VELOCITY_VERTICAL_TRIM >= -Constant.MAX_VERTICAL_VELOCITY))
             {
-                GameState.playerVelocityY -= 0.1f;
+                GameState.playerVelocityY -= Constant.BLIMP_VELOCITY_VERTICAL_TRIM;
             }
 
             if (input.cKey && GameState.hoveringOverTown > -1 && !GameUtil.PlayerIsMoving())
@@ -503,10 +503,10 @@ namespace Game
         private void ProcessTimers(long currentTime)
         {
             ProcessMovementTimer(currentTime);
-            if (currentTime >= lastMarkerMovementTime + 500 && !GameUtil.PlayerIsMoving())
+            if (currentTime >= lastMarkerMovementTime + Constant.MARKER_READOUT_TICK && !GameUtil.PlayerIsMoving())
             {
                 GameState.showMarkerReadout = true;
-                if (currentTime > lastMarkerReadoutUnfurlTime + 50)
+                if (currentTime > lastMarkerReadoutUnfurlTime + Constant.MARKER_READOUT_UNFURL_TICK)
                 {
                     if (GameState.readoutUnfurlLevel < 255)
                     {
@@ -523,9 +523,9 @@ namespace Game
 
             // Every 100 ms, 16 random screen cells are tried as wave origins. Waves move every 250
             // ms.
-            if (currentTime >= this.lastWaveCheckTime + 100)
+            if (currentTime >= this.lastWaveCheckTime + Constant.WAVE_SPAWN_TICK)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < Constant.WAVE_SPAWN_CHANCES; i++)
                 {
                     int randomX = random.Next(ProgramState.screenWidth);
                     int randomY = random.Next(ProgramState.screenHeight);
@@ -533,7 +533,7 @@ namespace Game
                 }
                 lastWaveCheckTime = currentTime;
             }
-            if (currentTime >= this.lastWaveProcessTime + 250)
+            if (currentTime >= this.lastWaveProcessTime + Constant.WAVE_PROCESS_TICK)
             {
                 ProcessWaves();
                 lastWaveProcessTime = currentTime;
@@ -542,7 +542,7 @@ namespace Game
 
         public void ProcessMovementTimer(long currentTime)
         {
-            if (currentTime >= lastPlayerMovementTime + 100)
+            if (currentTime >= lastPlayerMovementTime + Constant.PLAYER_MOVEMENT_TICK)
             {
                 ProcessPlayerMovement();
                 lastPlayerMovementTime = currentTime;
@@ -559,7 +559,7 @@ namespace Game
         {
             int originX = GameState.playerX + x - ProgramState.midScreenX;
             int originY = GameState.playerZ + z - ProgramState.midScreenY;
-            if (originX <= 0 || originX >= 1023 || originY <= 0 || originY >= 1023)
+            if (originX <= 0 || originX >= Constant.WORLD_WIDTH - 1 || originY <= 0 || originY >= Constant.WORLD_DEPTH - 1)
             {
                 return;
             }
@@ -622,7 +622,7 @@ namespace Game
                 {
                     int thisX = GameState.playerX + x - ProgramState.midScreenX;
                     int thisZ = GameState.playerZ + z - ProgramState.midScreenY;
-                    if (thisX < 0 || thisX >= 1024 || thisZ < 0 || thisZ >= 1024)
+                    if (thisX < 0 || thisX >= Constant.WORLD_WIDTH || thisZ < 0 || thisZ >= Constant.WORLD_DEPTH)
                     {
                         continue;
                     }
@@ -662,7 +662,7 @@ namespace Game
                 {
                     int thisX = GameState.playerX + x - ProgramState.midScreenX;
                     int thisZ = GameState.playerZ + z - ProgramState.midScreenY;
-                    if (thisX < 0 || thisX >= 1024 || thisZ < 0 || thisZ >= 1024)
+                    if (thisX < 0 || thisX >= Constant.WORLD_WIDTH || thisZ < 0 || thisZ >= Constant.WORLD_DEPTH)
                     {
                         continue;
                     }
@@ -674,14 +674,14 @@ namespace Game
                             case (short)Constant.WAVE_TILE.NONE:
                                 continue;
                             case (short)Constant.WAVE_TILE.SOUTH_IN:
-                                if (thisZ < 1023)
+                                if (thisZ < Constant.WORLD_DEPTH - 1)
                                 {
                                     GameState.waveMap[thisX, thisZ + 1] = GameState.waveMap[thisX, thisZ];
                                 }
                                 GameState.waveMap[thisX, thisZ] = (short)Constant.WAVE_TILE.NONE;
                                 break;
                             case (short)Constant.WAVE_TILE.EAST_IN:
-                                if (thisX < 1023)
+                                if (thisX < Constant.WORLD_WIDTH - 1)
                                 {
                                     GameState.waveMap[thisX + 1, thisZ] = GameState.waveMap[thisX, thisZ];
                                 }
@@ -721,7 +721,7 @@ namespace Game
             float thisRealY = GameState.playerRealY + GameState.playerVelocityY;
             float thisRealZ = GameState.playerRealZ;
 
-            if (GameState.playerY >= 2)
+            if (GameState.playerY >= Constant.MIN_FLIGHT_HEIGHT)
             {
                 thisRealX += GameState.playerVelocityX;
                 thisRealZ += GameState.playerVelocityZ;
@@ -731,7 +731,7 @@ namespace Game
             int thisY = (int)thisRealY;
             int thisZ = (int)thisRealZ;
 
-            if (thisX >= 0 && thisX < 1024)
+            if (thisX >= 0 && thisX < Constant.WORLD_WIDTH)
             {
                 GameState.playerRealX = thisRealX;
                 GameState.playerX = thisX;
@@ -741,7 +741,7 @@ namespace Game
                 GameState.playerVelocityX = 0;
             }
 
-            if (thisY >= 0 && thisY < 20)
+            if (thisY >= 0 && thisY < Constant.WORLD_HEIGHT)
             {
                 GameState.playerRealY = thisRealY;
                 GameState.playerY = thisY;
@@ -751,7 +751,7 @@ namespace Game
                 GameState.playerVelocityY = 0;
             }
 
-            if (thisZ >= 0 && thisZ < 1024)
+            if (thisZ >= 0 && thisZ < Constant.WORLD_DEPTH)
             {
                 GameState.playerRealZ = thisRealZ;
                 GameState.playerZ = thisZ;
