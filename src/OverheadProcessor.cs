@@ -558,50 +558,50 @@ namespace Game
         private void SpawnWave(int x, int z)
         {
             int originX = GameState.playerX + x - ProgramState.midScreenX;
-            int originY = GameState.playerZ + z - ProgramState.midScreenY;
-            if (originX <= 0 || originX >= Constant.WORLD_WIDTH - 1 || originY <= 0 || originY >= Constant.WORLD_DEPTH - 1)
+            int originZ = GameState.playerZ + z - ProgramState.midScreenY;
+            if (originX <= 0 || originX >= Constant.WORLD_WIDTH - 1 || originZ <= 0 || originZ >= Constant.WORLD_DEPTH - 1)
             {
                 return;
             }
 
-            if (GameState.groundMap[originX, originY] == (short)Constant.GROUND_TILE.WATER
-                && GameState.groundMap[originX, originY - 1] == (short)Constant.GROUND_TILE.WATER
-                && GameState.groundMap[originX, originY + 1] == (short)Constant.GROUND_TILE.WATER)
+            if (GameState.groundMap[originX, originZ] == (short)Constant.GROUND_TILE.WATER
+                && GameState.groundMap[originX, originZ - 1] == (short)Constant.GROUND_TILE.WATER
+                && GameState.groundMap[originX, originZ + 1] == (short)Constant.GROUND_TILE.WATER)
             {
-                if (GameState.groundMap[originX + 1, originY] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX + 1, originY - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX + 1, originY + 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
+                if (GameState.groundMap[originX + 1, originZ] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX + 1, originZ - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX + 1, originZ + 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
                 {
-                    GameState.waveMap[originX, originY] = (short)Constant.WAVE_TILE.WEST_IN;
+                    GameState.waveMap[originX, originZ] = (short)Constant.WAVE_TILE.WEST_IN;
                     SpawnWave(x, z - 1); // Spawn adjacent wave for large wave side.
                     return;
                 }
-                else if (GameState.groundMap[originX - 1, originY] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX - 1, originY - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX - 1, originY + 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
+                else if (GameState.groundMap[originX - 1, originZ] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX - 1, originZ - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX - 1, originZ + 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
                 {
-                    GameState.waveMap[originX, originY] = (short)Constant.WAVE_TILE.EAST_IN;
+                    GameState.waveMap[originX, originZ] = (short)Constant.WAVE_TILE.EAST_IN;
                     SpawnWave(x, z + 1); // Spawn adjacent wave for large wave side.
                     return;
                 }
             }
-            else if (GameState.groundMap[originX, originY] == (short)Constant.GROUND_TILE.WATER
-                && GameState.groundMap[originX - 1, originY] == (short)Constant.GROUND_TILE.WATER
-                && GameState.groundMap[originX + 1, originY] == (short)Constant.GROUND_TILE.WATER)
+            else if (GameState.groundMap[originX, originZ] == (short)Constant.GROUND_TILE.WATER
+                && GameState.groundMap[originX - 1, originZ] == (short)Constant.GROUND_TILE.WATER
+                && GameState.groundMap[originX + 1, originZ] == (short)Constant.GROUND_TILE.WATER)
             {
-                if (GameState.groundMap[originX, originY + 1] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX - 1, originY + 1] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX + 1, originY + 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
+                if (GameState.groundMap[originX, originZ + 1] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX - 1, originZ + 1] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX + 1, originZ + 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
                 {
-                    GameState.waveMap[originX, originY] = (short)Constant.WAVE_TILE.NORTH_IN;
+                    GameState.waveMap[originX, originZ] = (short)Constant.WAVE_TILE.NORTH_IN;
                     SpawnWave(x + 1, z); // Spawn adjacent wave for large wave side.
                     return;
                 }
-                else if (GameState.groundMap[originX, originY - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX - 1, originY - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
-                    && GameState.groundMap[originX + 1, originY - 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
+                else if (GameState.groundMap[originX, originZ - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX - 1, originZ - 1] == (short)Constant.GROUND_TILE.DEEP_WATER
+                    && GameState.groundMap[originX + 1, originZ - 1] == (short)Constant.GROUND_TILE.DEEP_WATER)
                 {
-                    GameState.waveMap[originX, originY] = (short)Constant.WAVE_TILE.SOUTH_IN;
+                    GameState.waveMap[originX, originZ] = (short)Constant.WAVE_TILE.SOUTH_IN;
                     SpawnWave(x - 1, z); // Spawn adjacent wave for large wave side.
                     return;
                 }
