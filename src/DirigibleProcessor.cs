@@ -34,7 +34,7 @@ namespace Game
                 GameState.currentInventorySlot--;
                 if (GameState.currentInventorySlot < 0)
                 {
-                    GameState.currentInventorySlot = 15;
+                    GameState.currentInventorySlot = Constant.INVENTORY_SIZE - 1;
                 }
             }
             if (input.downKey)
@@ -42,7 +42,7 @@ namespace Game
                 beeper.BeepMessage();
 
                 GameState.currentInventorySlot++;
-                if (GameState.currentInventorySlot >= 16)
+                if (GameState.currentInventorySlot >= Constant.INVENTORY_SIZE)
                 {
                     GameState.currentInventorySlot = 0;
                 }

@@ -44,7 +44,7 @@ namespace Game
             if (input.leftKey)
             {
                 GameState.playerAvatar.facingLeft = true;
-                if (GameState.townX > (GameState.inObject > -1 ? -50 : -160))
+                if (GameState.townX > (GameState.inObject > -1 ? Constant.MIN_HUT_X : Constant.MIN_TOWN_X))
                 {
                     GameState.townX--;
                     GameState.characterFrame++;
@@ -63,7 +63,7 @@ namespace Game
             if (input.rightKey)
             {
                 GameState.playerAvatar.facingLeft = false;
-                if (GameState.townX < (GameState.inObject > -1 ? 50 : 160))
+                if (GameState.townX < (GameState.inObject > -1 ? Constant.MAX_HUT_X : Constant.MAX_TOWN_X))
                 {
                     GameState.townX++;
                     GameState.characterFrame++;
@@ -96,7 +96,7 @@ namespace Game
             {
                 TownObject thisObject = GameUtil.GetCurrentForegroundObjects()[i];
                 int thisPseudo3dX = TownDrawUtil.CalcPseudo3dX(thisObject.x, thisObject.z);
-                if (thisPseudo3dX > GameState.characterDrawX - 12 && thisPseudo3dX < GameState.characterDrawX + 12)
+                if (thisPseudo3dX > GameState.characterDrawX - Constant.PLAYER_TOWN_OBJECT_CATCHMENT_X && thisPseudo3dX < GameState.characterDrawX + Constant.PLAYER_TOWN_OBJECT_CATCHMENT_X)
                 {
                     GameState.inFrontOfObject = i;
                 }
@@ -144,7 +144,7 @@ namespace Game
                             }
                             else
                             {
-                                if (random.Next(16) == 0)
+                                if (random.Next(Constant.RANDOM_ITEM_CHANCE) == 0)
                                 {
                                     beeper.BeepAcknowledge();
 
@@ -154,7 +154,7 @@ namespace Game
 
                                     InventoryUtil.Give(GameState.inventory, foundItem);
 
-                                    GameState.findItemTicks = 128;
+                                    GameState.findItemTicks = Constant.FIND_ITEM_TICKS;
                                 }
                                 else
                                 {
@@ -198,7 +198,7 @@ namespace Game
         /// </summary>
         private void ProcessTimers(long currentTime)
         {
-            if (currentTime > lastMoveTime + 100)
+            if (currentTime > lastMoveTime + Constant.WALK_TICK)
             {
                 if (GameState.characterFrame >= 6)
                 {
@@ -214,10 +214,10 @@ namespace Game
                 GameState.characterFrame = 0;
             }
 
-            if (currentTime >= lastMoveTime + 500)
+            if (currentTime >= lastMoveTime + Constant.MARKER_READOUT_TICK)
             {
                 GameState.showMarkerReadout = true;
-                if (currentTime > lastMarkerReadoutUnfurlTime + 50)
+                if (currentTime > lastMarkerReadoutUnfurlTime + Constant.MARKER_READOUT_UNFURL_TICK)
                 {
                     if (GameState.readoutUnfurlLevel < 255)
                     {
