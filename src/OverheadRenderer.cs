@@ -7,7 +7,7 @@ namespace Game
 		public void Draw()
 		{
 			DrawWorld();
-			if (ProgramState.showUi && GameState.perspective == 1) {
+			if (ProgramState.showUi && GameState.perspective == Constant.PERSPECTIVE_OVERHEAD) {
 				DrawUi();
 			}
 		}
@@ -33,9 +33,8 @@ namespace Game
 					// midScreenX 40, x 0 gives tileX 460.
 					int tileX = GameState.playerX + x - ProgramState.midScreenX;
 					int tileZ = GameState.playerZ + y - ProgramState.midScreenY;
-					// The maps are 1024 by 1024 tiles; anything outside goes to the border drawing
-					// in the else branch.
-					if (tileX >= 0 && tileX < 1024 && tileZ >= 0 && tileZ < 1024) {
+					// Anything outside the maps goes to the border drawing in the else branch.
+					if (tileX >= 0 && tileX < Constant.WORLD_WIDTH && tileZ >= 0 && tileZ < Constant.WORLD_DEPTH) {
 						short groundTile = GameState.groundMap[tileX, tileZ];
 						short onTile = GameState.onMap[tileX, tileZ];
 						short airTile = GameState.airMap[tileX, tileZ];
@@ -53,9 +52,9 @@ namespace Game
 								backgroundColour = tileColour;
 							}
 						}
-						// Air tile 1 is a cloud, drawn later in its lifted position, so here it
-						// must not hide what is underneath.
-						if (airTile > 0 && airTile != 1) {
+						// A cloud is drawn later in its lifted position, so here it must not hide
+						// what is underneath.
+						if (airTile > 0 && airTile != Constant.TIL_CLOUD) {
 							drawCharacter = (char)Constant.AIR_CHARACTERS[airTile];
 							foregroundColour = (short)Constant.AIR_COLOURS[airTile];
 						}
@@ -76,9 +75,9 @@ namespace Game
 								int gridX;
 								int gridZ;
 								switch (groundTile) {
-									case 1:
-									case 5:
-									case 6:
+									case Constant.TIL_DEEP_SEA:
+									case Constant.TIL_ROCK:
+									case Constant.TIL_SNOW:
 										// Only two cells in each 7 by 4 block keep the character,
 										// at offsets (0,0) and (2,2), so the terrain is sparsely
 										// textured rather than filled. Example: tile (14, 8) keeps
@@ -92,7 +91,7 @@ namespace Game
 										}
 										break;
 
-									case 4:
+									case Constant.TIL_SOIL:
 										gridX = tileX % 4;
 										gridZ = tileZ % 3;
 										if (gridX != 0 || gridZ != 0) {
@@ -102,7 +101,7 @@ namespace Game
 										}
 										break;
 
-									case 3:
+									case Constant.TIL_SAND:
 										gridX = tileX % 4;
 										gridZ = tileZ % 3;
 										if (gridX != 0 || gridZ != 0) {
@@ -112,7 +111,7 @@ namespace Game
 										}
 										break;
 
-									case 11:
+									case Constant.TIL_METAL_PLATE:
 										gridX = tileX % 2;
 										gridZ = tileZ % 2;
 										if (gridX != 0 || gridZ != 0) {
@@ -130,9 +129,9 @@ namespace Game
 
 						// With no air tile, or only a cloud, the on-map layer decides how the cell
 						// is drawn; otherwise the air tile does.
-						if (airTile == 0 || airTile == 1) {
+						if (airTile == 0 || airTile == Constant.TIL_CLOUD) {
 							switch (onTile) {
-								case 4:
+								case Constant.TIL_OAK:
 									// Sparse grid positions swap in a different colour or
 									// character so large areas of the same tile do not look
 									// uniform.
@@ -145,7 +144,7 @@ namespace Game
 									GeneralDrawUtil.DrawCharacter(foregroundColour, backgroundColour, drawCharacter, x, y);
 									break;
 
-								case 6:
+								case Constant.TIL_POISON_TREE:
 									if (tileX % 48 == 0 && tileZ % 24 == 0) {
 										drawCharacter = 'δ';
 									}
@@ -155,17 +154,17 @@ namespace Game
 									GeneralDrawUtil.DrawCharacter(foregroundColour, backgroundColour, drawCharacter, x, y);
 									break;
 
-								case 33:
+								case Constant.TIL_WINDMILL:
 									GeneralDrawUtil.DrawCharacter(foregroundColour, backgroundColour, ProgramState.flash ? 'X' : '┼', x, y);
 									break;
 
-								case 35:
+								case Constant.TIL_WATERMILL:
 									GeneralDrawUtil.DrawCharacter(foregroundColour, backgroundColour, ProgramState.flash ? 'Φ' : 'Θ', x, y);
 									break;
 
-								case 37:
-								case 38:
-								case 39:
+								case Constant.TIL_WATER_LIFT:
+								case Constant.TIL_PICKER:
+								case Constant.TIL_AUGER:
 									// Unpowered tiles of these kinds blink a red background in
 									// time with the flash toggle.
 									if (GameUtil.TileIsPowered(tileX, tileZ)) {
@@ -176,7 +175,7 @@ namespace Game
 									}
 									break;
 
-								case 56:
+								case Constant.TIL_WATER:
 									int gridX = tileX % 7;
 									int gridZ = tileZ % 4;
 									if (gridX != 0 || gridZ != 0) {
@@ -194,11 +193,11 @@ namespace Game
 						}
 						else {
 							switch (airTile) {
-								case 3:
+								case Constant.TIL_FLOCK:
 									GeneralDrawUtil.DrawCharacter(foregroundColour, backgroundColour, ProgramState.flash ? 'v' : '^', x, y);
 									break;
 
-								case 2:
+								case Constant.TIL_SWARM:
 									GeneralDrawUtil.DrawCharacter(ProgramState.flash ? foregroundColour : (short)5, backgroundColour, drawCharacter, x, y);
 									break;
 
@@ -209,43 +208,42 @@ namespace Game
 						}
 					}
 					else {
-						// Beyond the north or south edge the whole row is drawn as ground type 6
-						// with the same 7 by 4 sparse pattern.
-						if (tileZ < 0 || tileZ >= 1024) {
+						// Beyond the north or south edge the whole row is drawn as snow with the
+						// same 7 by 4 sparse pattern.
+						if (tileZ < 0 || tileZ >= Constant.WORLD_DEPTH) {
 							// Math.Abs keeps the modulo non-negative, since C# % keeps the sign of
 							// a negative tileX or tileZ.
 							int gridX = Math.Abs(tileX) % 7;
 							int gridZ = Math.Abs(tileZ) % 4;
 							if (gridX != 0 || gridZ != 0) {
 								if (gridX != 2 || gridZ != 2) {
-									GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[6], Constant.GROUND_BACK_COLOURS[6], ' ', x, y);
+									GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[Constant.TIL_SNOW], Constant.GROUND_BACK_COLOURS[Constant.TIL_SNOW], ' ', x, y);
 									continue;
 								}
 							}
-							GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[6], Constant.GROUND_BACK_COLOURS[6], Constant.GROUND_CHARACTERS[6], x, y);
+							GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[Constant.TIL_SNOW], Constant.GROUND_BACK_COLOURS[Constant.TIL_SNOW], Constant.GROUND_CHARACTERS[Constant.TIL_SNOW], x, y);
 						}
-						else if (tileX < 0 || tileX >= 1024) {
+						else if (tileX < 0 || tileX >= Constant.WORLD_WIDTH) {
 							int gridX = Math.Abs(tileX) % 7;
 							int gridZ = Math.Abs(tileZ) % 4;
 							if (gridX != 0 || gridZ != 0) {
 								if (gridX != 2 || gridZ != 2) {
 									// Past the east or west edge, the two rows at each end of the
-									// map continue the type 6 border; every other row uses ground
-									// type 1.
-									if (tileZ == 0 || tileZ == 1 || tileZ == 1023 || tileZ == 1022) {
-										GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[6], Constant.GROUND_BACK_COLOURS[6], ' ', x, y);
+									// map continue the snow border; every other row is deep sea.
+									if (tileZ == 0 || tileZ == 1 || tileZ == Constant.WORLD_DEPTH - 1 || tileZ == Constant.WORLD_DEPTH - 2) {
+										GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[Constant.TIL_SNOW], Constant.GROUND_BACK_COLOURS[Constant.TIL_SNOW], ' ', x, y);
 									}
 									else {
-										GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[1], Constant.GROUND_BACK_COLOURS[1], ' ', x, y);
+										GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[Constant.TIL_DEEP_SEA], Constant.GROUND_BACK_COLOURS[Constant.TIL_DEEP_SEA], ' ', x, y);
 									}
 									continue;
 								}
 							}
-							if (tileZ == 0 || tileZ == 1 || tileZ == 1023 || tileZ == 1022) {
-								GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[6], Constant.GROUND_BACK_COLOURS[6], Constant.GROUND_CHARACTERS[6], x, y);
+							if (tileZ == 0 || tileZ == 1 || tileZ == Constant.WORLD_DEPTH - 1 || tileZ == Constant.WORLD_DEPTH - 2) {
+								GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[Constant.TIL_SNOW], Constant.GROUND_BACK_COLOURS[Constant.TIL_SNOW], Constant.GROUND_CHARACTERS[Constant.TIL_SNOW], x, y);
 							}
 							else {
-								GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[1], Constant.GROUND_BACK_COLOURS[1], Constant.GROUND_CHARACTERS[1], x, y);
+								GeneralDrawUtil.DrawCharacter(Constant.GROUND_FRONT_COLOURS[Constant.TIL_DEEP_SEA], Constant.GROUND_BACK_COLOURS[Constant.TIL_DEEP_SEA], Constant.GROUND_CHARACTERS[Constant.TIL_DEEP_SEA], x, y);
 							}
 						}
 					}
@@ -272,34 +270,34 @@ namespace Game
 				for (int y = 0; y < ProgramState.screenHeight + midScreenYOffset; y++) {
 					int tileX = GameState.playerX + x - ProgramState.midScreenX;
 					int tileZ = GameState.playerZ + y - ProgramState.midScreenY;
-					if (tileX >= 0 && tileX < 1024 && tileZ >= 0 && tileZ < 1024) {
+					if (tileX >= 0 && tileX < Constant.WORLD_WIDTH && tileZ >= 0 && tileZ < Constant.WORLD_DEPTH) {
 						short airTile = GameState.airMap[tileX, tileZ];
 						if (airTile > 0) {
 							char drawCharacter = Constant.AIR_CHARACTERS[airTile];
 							short foregroundColour = (short)Constant.AIR_COLOURS[airTile];
 							switch (airTile) {
-								case 3:
+								case Constant.TIL_FLOCK:
 									GeneralDrawUtil.DrawCharacter(foregroundColour, ProgramState.flash ? 'v' : '^', x, y);
 									break;
 
-								case 2:
+								case Constant.TIL_SWARM:
 									GeneralDrawUtil.DrawCharacter(ProgramState.flash ? foregroundColour : (short)5, drawCharacter, x, y);
 									break;
 
-								case 1:
+								case Constant.TIL_CLOUD:
 									// Interior clouds are tested against their four neighbours, so
 									// the outermost row and column of the map are skipped to keep
 									// the indexes in range. A cloud tile whose four neighbours are
 									// all cloud is drawn solid.
-									if (tileX > 0 && tileX < 1023 && tileZ > 0 && tileZ < 1023) {
+									if (tileX > 0 && tileX < Constant.WORLD_WIDTH - 1 && tileZ > 0 && tileZ < Constant.WORLD_DEPTH - 1) {
 										// The non-short-circuit & evaluates all four lookups; that
 										// is harmless here because the bounds check above already
 										// holds.
 										if (
-											(GameState.airMap[tileX - 1, tileZ] == 1)
-											& (GameState.airMap[tileX + 1, tileZ] == 1)
-											& (GameState.airMap[tileX, tileZ - 1] == 1)
-											& (GameState.airMap[tileX, tileZ + 1] == 1)
+											(GameState.airMap[tileX - 1, tileZ] == Constant.TIL_CLOUD)
+											& (GameState.airMap[tileX + 1, tileZ] == Constant.TIL_CLOUD)
+											& (GameState.airMap[tileX, tileZ - 1] == Constant.TIL_CLOUD)
+											& (GameState.airMap[tileX, tileZ + 1] == Constant.TIL_CLOUD)
 										) {
 											drawCharacter = '▓';
 										}
@@ -329,7 +327,7 @@ namespace Game
 		{
 			// Half the player's altitude lifts the blimp sprite up the screen while its shadow
 			// stays at the middle. Example: playerY 6 gives offsetY 3.
-			int offsetY = (int)(GameState.playerY * 0.5f);
+			int offsetY = (int)(GameState.playerY * Constant.WORLD_HEIGHT_RENDER_MODIFIER);
 			if (GameState.manipulate) {
 				if (offsetY > 0) {
 					// A tether is drawn from the lifted blimp down to its shadow, then on to the
@@ -343,15 +341,15 @@ namespace Game
 				GeneralDrawUtil.DrawCharacter((short)13, ProgramState.flash ? '╬' : '┼', GameState.markerX, GameState.markerZ);
 				int markerTileX = GameState.playerX + GameState.markerX - ProgramState.midScreenX;
 				int markerTileZ = GameState.playerZ + GameState.markerZ - ProgramState.midScreenY;
-				// The highlight shows only on flash frames, so it blinks. The upper bound is 1023,
-				// not 1024, so the last row and column are never highlighted.
-				if (markerTileX >= 0 && markerTileX < 1023 && markerTileZ >= 0 && markerTileZ < 1023 && ProgramState.flash) {
+				// The highlight shows only on flash frames, so it blinks. The upper bound stops one
+				// short of the map's size, so the last row and column are never highlighted.
+				if (markerTileX >= 0 && markerTileX < Constant.WORLD_WIDTH - 1 && markerTileZ >= 0 && markerTileZ < Constant.WORLD_DEPTH - 1 && ProgramState.flash) {
 					short onTile = GameState.onMap[markerTileX, markerTileZ];
-					if ((onTile == 33) | (onTile == 35)) {
-						// Tiles 33 and 35 get a 5 by 5 highlight centred on the marker, clipped to
-						// the screen.
-						for (int affectedTileX = GameState.markerX - 2; affectedTileX <= GameState.markerX + 2; affectedTileX++) {
-							for (int affectedTileZ = GameState.markerZ - 2; affectedTileZ <= GameState.markerZ + 2; affectedTileZ++) {
+					if ((onTile == Constant.TIL_WINDMILL) | (onTile == Constant.TIL_WATERMILL)) {
+						// Running windmills and watermills get a 5 by 5 highlight of the ground they
+						// power, centred on the marker and clipped to the screen.
+						for (int affectedTileX = GameState.markerX - Constant.POWER_RANGE_X; affectedTileX <= GameState.markerX + Constant.POWER_RANGE_X; affectedTileX++) {
+							for (int affectedTileZ = GameState.markerZ - Constant.POWER_RANGE_Z; affectedTileZ <= GameState.markerZ + Constant.POWER_RANGE_Z; affectedTileZ++) {
 								if (affectedTileX >= 0 && affectedTileX < ProgramState.screenWidth && affectedTileZ >= 0 && affectedTileZ < ProgramState.screenHeight) {
 									GeneralDrawUtil.screen[affectedTileX, affectedTileZ].BackColour = 5;
 								}
@@ -366,8 +364,8 @@ namespace Game
 						int townTileX = ProgramState.midScreenX + town.x - GameState.playerX;
 						int townTileZ = ProgramState.midScreenY + town.z - GameState.playerZ;
 						// The town highlight spans 17 columns by 9 rows around its centre.
-						for (int affectedTileX = townTileX - 8; affectedTileX <= townTileX + 8; affectedTileX++) {
-							for (int affectedTileZ = townTileZ - 4; affectedTileZ <= townTileZ + 4; affectedTileZ++) {
+						for (int affectedTileX = townTileX - Constant.TOWN_RANGE_X; affectedTileX <= townTileX + Constant.TOWN_RANGE_X; affectedTileX++) {
+							for (int affectedTileZ = townTileZ - Constant.TOWN_RANGE_Z; affectedTileZ <= townTileZ + Constant.TOWN_RANGE_Z; affectedTileZ++) {
 								if (affectedTileX >= 0 && affectedTileX < ProgramState.screenWidth && affectedTileZ >= 0 && affectedTileZ < ProgramState.screenHeight) {
 									GeneralDrawUtil.screen[affectedTileX, affectedTileZ].BackColour = 5;
 								}
@@ -395,7 +393,7 @@ namespace Game
 			GeneralDrawUtil.DrawButton(ProgramState.text.GetText("flying"), ProgramState.actionInterfaceColour, 0, ProgramState.screenHeight - 6, 0, 'n');
 			int markerTileX = GameState.playerX + GameState.markerX - ProgramState.midScreenX;
 			int markerTileZ = GameState.playerZ + GameState.markerZ - ProgramState.midScreenY;
-			if (GameState.showMarkerReadout && markerTileX >= 0 && markerTileX < 1023 && markerTileZ >= 0 && markerTileZ < 1023) {
+			if (GameState.showMarkerReadout && markerTileX >= 0 && markerTileX < Constant.WORLD_WIDTH - 1 && markerTileZ >= 0 && markerTileZ < Constant.WORLD_DEPTH - 1) {
 				DrawMarkerReadout(markerTileX, markerTileZ);
 			}
 			DrawBuildMenuUi();
@@ -415,10 +413,10 @@ namespace Game
 				}
 				else {
 					switch (onTile) {
-						case 7:
-						case 10:
-						case 13:
-						case 16:
+						case Constant.TIL_BUBBLE_SEED:
+						case Constant.TIL_ORACOT_SEED:
+						case Constant.TIL_COTTON_SEED:
+						case Constant.TIL_GARLIC_SEED:
 							readoutText = ProgramState.text.GetText("plantSeed");
 							break;
 
@@ -482,11 +480,11 @@ namespace Game
 			int markerTileX = GameState.playerX + GameState.markerX - ProgramState.midScreenX;
 			int markerTileZ = GameState.playerZ + GameState.markerZ - ProgramState.midScreenY;
 			GeneralDrawUtil.DrawRoundedBox(ProgramState.neutralInterfaceColour, ProgramState.screenWidth - 10, ProgramState.screenHeight - 5, ProgramState.screenWidth, ProgramState.screenHeight);
-			if (markerTileX >= 0 && markerTileX < 1024 && markerTileZ >= 0 && markerTileZ < 1024) {
-				if (GameState.onMap[markerTileX, markerTileZ] == 33 || GameState.onMap[markerTileX, markerTileZ] == 35) {
+			if (markerTileX >= 0 && markerTileX < Constant.WORLD_WIDTH && markerTileZ >= 0 && markerTileZ < Constant.WORLD_DEPTH) {
+				if (GameState.onMap[markerTileX, markerTileZ] == Constant.TIL_WINDMILL || GameState.onMap[markerTileX, markerTileZ] == Constant.TIL_WATERMILL) {
 					GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("turnOff"), ProgramState.screenWidth - 1, ProgramState.screenHeight - 4, 'o');
 				}
-				if (GameState.onMap[markerTileX, markerTileZ] == 34 || GameState.onMap[markerTileX, markerTileZ] == 36) {
+				if (GameState.onMap[markerTileX, markerTileZ] == Constant.TIL_OFF_WINDMILL || GameState.onMap[markerTileX, markerTileZ] == Constant.TIL_OFF_WATERMILL) {
 					GeneralDrawUtil.DrawRightText(ProgramState.text.GetText("turnOn"), ProgramState.screenWidth - 1, ProgramState.screenHeight - 4, 'o');
 				}
 			}
@@ -498,21 +496,21 @@ namespace Game
 		{
 			short barColour;
 			switch (GameState.playerBlimp) {
-				// Any unknown blimp value falls through to the style of blimp 0.
+				// Any unknown blimp value falls through to the style of the small blimp.
 				default:
-				case 0:
+				case Constant.BLIMP_SMALL:
 					int playerConsoleColour = 4;
 					barColour = 6;
 					GeneralDrawUtil.DrawRoundedBox((short)playerConsoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
 					break;
 
-				case 1:
+				case Constant.BLIMP_MEDIUM:
 					int consoleColour = 6;
 					barColour = 1;
 					GeneralDrawUtil.DrawBox((short)consoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
 					break;
 
-				case 2:
+				case Constant.BLIMP_LARGE:
 					int fuelConsoleColour = 7;
 					barColour = 4;
 					GeneralDrawUtil.DrawBox((short)fuelConsoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
@@ -563,7 +561,7 @@ namespace Game
 				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("dock"), (short)8, ProgramState.midScreenX - 20, ProgramState.screenHeight - 4, 0);
 			}
 			// Horizontal trim is shown as active only at altitude 2 or above.
-			if (GameState.playerY >= 2.0f) {
+			if (GameState.playerY >= Constant.MIN_FLIGHT_HEIGHT) {
 				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimNorth"), ProgramState.actionInterfaceColour, ProgramState.midScreenX - 12, ProgramState.screenHeight - 7, 0, '↑');
 				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimSouth"), ProgramState.actionInterfaceColour, ProgramState.midScreenX - 12, ProgramState.screenHeight - 3, 0, '↓');
 				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimEast"), ProgramState.actionInterfaceColour, ProgramState.midScreenX + 3, ProgramState.screenHeight - 6, 0, '→');
@@ -583,15 +581,15 @@ namespace Game
 		{
 			for (int markerIndex = 0; markerIndex < GameState.entityCount; markerIndex++) {
 				Entity marker = GameState.entities[markerIndex];
-				if (marker != null && marker.type == 2) {
+				if (marker != null && marker.type == Constant.ENTITY_MARKER) {
 					// Only markers outside the visible area get an edge arrow.
 					if (marker.x < GameState.playerX - ProgramState.midScreenX || marker.x >= GameState.playerX + ProgramState.midScreenX || marker.z < GameState.playerZ - ProgramState.midScreenY || marker.z >= GameState.playerZ + ProgramState.midScreenY) {
 						double deltaAngle = ProgramUtil.ATanFull(marker.x - GameState.playerX, marker.z - GameState.playerZ);
-						// The angle is in degrees, so 0.0174533 (π/180) converts it to radians.
+						// The angle is in degrees, so RAD_VALD (π/180) converts it to radians.
 						// The screen-sized offset is then clamped to the edge, so the arrow sits
 						// where the marker's direction leaves the screen.
-						int markerDirectionX = (int)(ProgramState.midScreenX + -Math.Sin(deltaAngle * 0.017453292519943295) * ProgramState.screenWidth);
-						int markerDirectionY = (int)(ProgramState.midScreenY + -Math.Cos(deltaAngle * 0.017453292519943295) * ProgramState.screenHeight);
+						int markerDirectionX = (int)(ProgramState.midScreenX + -Math.Sin(deltaAngle * Constant.RAD_VALD) * ProgramState.screenWidth);
+						int markerDirectionY = (int)(ProgramState.midScreenY + -Math.Cos(deltaAngle * Constant.RAD_VALD) * ProgramState.screenHeight);
 						if (markerDirectionX < 0) {
 							markerDirectionX = 0;
 						}
