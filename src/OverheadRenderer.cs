@@ -45,7 +45,7 @@ namespace Game
 							backgroundColour = Constant.GROUND_BACK_COLOURS[groundTile];
 						}
 						if (onTile > 0) {
-							short tileColour = (short)Constant.ON_BACK_COLOURS[onTile];
+							short tileColour = Constant.ON_BACK_COLOURS[onTile];
 							// An on-map background colour of 16 means keep the ground colour
 							// beneath.
 							if (tileColour != 16) {
@@ -55,16 +55,16 @@ namespace Game
 						// A cloud is drawn later in its lifted position, so here it must not hide
 						// what is underneath.
 						if (airTile > 0 && airTile != Constant.TIL_CLOUD) {
-							drawCharacter = (char)Constant.AIR_CHARACTERS[airTile];
-							foregroundColour = (short)Constant.AIR_COLOURS[airTile];
+							drawCharacter = Constant.AIR_CHARACTERS[airTile];
+							foregroundColour = Constant.AIR_COLOURS[airTile];
 						}
 						else if (onTile > 0) {
-							drawCharacter = (char)Constant.ON_CHARACTERS[onTile];
-							foregroundColour = (short)Constant.ON_FRONT_COLOURS[onTile];
+							drawCharacter = Constant.ON_CHARACTERS[onTile];
+							foregroundColour = Constant.ON_FRONT_COLOURS[onTile];
 						}
 						else if (groundTile > 0) {
 							drawCharacter = Constant.GROUND_CHARACTERS[groundTile];
-							foregroundColour = (short)Constant.GROUND_FRONT_COLOURS[groundTile];
+							foregroundColour = Constant.GROUND_FRONT_COLOURS[groundTile];
 							// A ground foreground colour of 16 means the tile shows as plain
 							// background with no character.
 							if (foregroundColour == 16) {
@@ -274,7 +274,7 @@ namespace Game
 						short airTile = GameState.airMap[tileX, tileZ];
 						if (airTile > 0) {
 							char drawCharacter = Constant.AIR_CHARACTERS[airTile];
-							short foregroundColour = (short)Constant.AIR_COLOURS[airTile];
+							short foregroundColour = Constant.AIR_COLOURS[airTile];
 							switch (airTile) {
 								case Constant.TIL_FLOCK:
 									GeneralDrawUtil.DrawCharacter(foregroundColour, ProgramState.flash ? 'v' : '^', x, y);
@@ -290,14 +290,11 @@ namespace Game
 									// the indexes in range. A cloud tile whose four neighbours are
 									// all cloud is drawn solid.
 									if (tileX > 0 && tileX < Constant.WORLD_WIDTH - 1 && tileZ > 0 && tileZ < Constant.WORLD_DEPTH - 1) {
-										// The non-short-circuit & evaluates all four lookups; that
-										// is harmless here because the bounds check above already
-										// holds.
 										if (
-											(GameState.airMap[tileX - 1, tileZ] == Constant.TIL_CLOUD)
-											& (GameState.airMap[tileX + 1, tileZ] == Constant.TIL_CLOUD)
-											& (GameState.airMap[tileX, tileZ - 1] == Constant.TIL_CLOUD)
-											& (GameState.airMap[tileX, tileZ + 1] == Constant.TIL_CLOUD)
+											GameState.airMap[tileX - 1, tileZ] == Constant.TIL_CLOUD
+											&& GameState.airMap[tileX + 1, tileZ] == Constant.TIL_CLOUD
+											&& GameState.airMap[tileX, tileZ - 1] == Constant.TIL_CLOUD
+											&& GameState.airMap[tileX, tileZ + 1] == Constant.TIL_CLOUD
 										) {
 											drawCharacter = '▓';
 										}
@@ -332,20 +329,20 @@ namespace Game
 				if (offsetY > 0) {
 					// A tether is drawn from the lifted blimp down to its shadow, then on to the
 					// marker.
-					GeneralDrawUtil.DrawLine((short)0, ProgramState.midScreenX, ProgramState.midScreenY + 1 - offsetY, ProgramState.midScreenX, ProgramState.midScreenY);
+					GeneralDrawUtil.DrawLine(0, ProgramState.midScreenX, ProgramState.midScreenY + 1 - offsetY, ProgramState.midScreenX, ProgramState.midScreenY);
 				}
-				GeneralDrawUtil.DrawLine((short)0, ProgramState.midScreenX, ProgramState.midScreenY, GameState.markerX, GameState.markerZ);
+				GeneralDrawUtil.DrawLine(0, ProgramState.midScreenX, ProgramState.midScreenY, GameState.markerX, GameState.markerZ);
 			}
 			BlimpDrawUtil.DrawBlimp(GameState.playerBlimp, GameState.lastMovementX < 0, ProgramState.midScreenX, ProgramState.midScreenY - offsetY);
 			if (GameState.manipulate) {
-				GeneralDrawUtil.DrawCharacter((short)13, ProgramState.flash ? '╬' : '┼', GameState.markerX, GameState.markerZ);
+				GeneralDrawUtil.DrawCharacter(13, ProgramState.flash ? '╬' : '┼', GameState.markerX, GameState.markerZ);
 				int markerTileX = GameState.playerX + GameState.markerX - ProgramState.midScreenX;
 				int markerTileZ = GameState.playerZ + GameState.markerZ - ProgramState.midScreenY;
 				// The highlight shows only on flash frames, so it blinks. The upper bound stops one
 				// short of the map's size, so the last row and column are never highlighted.
 				if (markerTileX >= 0 && markerTileX < Constant.WORLD_WIDTH - 1 && markerTileZ >= 0 && markerTileZ < Constant.WORLD_DEPTH - 1 && ProgramState.flash) {
 					short onTile = GameState.onMap[markerTileX, markerTileZ];
-					if ((onTile == Constant.TIL_WINDMILL) | (onTile == Constant.TIL_WATERMILL)) {
+					if (onTile == Constant.TIL_WINDMILL || onTile == Constant.TIL_WATERMILL) {
 						// Running windmills and watermills get a 5 by 5 highlight of the ground they
 						// power, centred on the marker and clipped to the screen.
 						for (int affectedTileX = GameState.markerX - Constant.POWER_RANGE_X; affectedTileX <= GameState.markerX + Constant.POWER_RANGE_X; affectedTileX++) {
@@ -452,8 +449,8 @@ namespace Game
 			for (int b = 0; b < Constant.BUILD_MENU.Length; b++) {
 				GeneralDrawUtil.DrawText(ProgramState.text.GetText(Constant.BUILD_MENU[b].listing), 2, b + 1);
 			}
-			GeneralDrawUtil.DrawCharacter((short)15, '►', 1, GameState.buildOption + 1);
-			GeneralDrawUtil.DrawCharacter((short)15, '◄', 22, GameState.buildOption + 1);
+			GeneralDrawUtil.DrawCharacter(15, '►', 1, GameState.buildOption + 1);
+			GeneralDrawUtil.DrawCharacter(15, '◄', 22, GameState.buildOption + 1);
 		}
 
 		private void DrawResourceListingUi(BuildTemplate buildTemplate)
@@ -499,42 +496,42 @@ namespace Game
 				// Any unknown blimp value falls through to the style of the small blimp.
 				default:
 				case Constant.BLIMP_SMALL:
-					int playerConsoleColour = 4;
+					short playerConsoleColour = 4;
 					barColour = 6;
-					GeneralDrawUtil.DrawRoundedBox((short)playerConsoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
+					GeneralDrawUtil.DrawRoundedBox(playerConsoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
 					break;
 
 				case Constant.BLIMP_MEDIUM:
-					int consoleColour = 6;
+					short consoleColour = 6;
 					barColour = 1;
-					GeneralDrawUtil.DrawBox((short)consoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
+					GeneralDrawUtil.DrawBox(consoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
 					break;
 
 				case Constant.BLIMP_LARGE:
-					int fuelConsoleColour = 7;
+					short fuelConsoleColour = 7;
 					barColour = 4;
-					GeneralDrawUtil.DrawBox((short)fuelConsoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
-					GeneralDrawUtil.DrawCharacter((short)fuelConsoleColour, (short)fuelConsoleColour, '█', 15, ProgramState.screenHeight - 7);
-					GeneralDrawUtil.DrawCharacter((short)fuelConsoleColour, (short)fuelConsoleColour, '█', ProgramState.screenWidth - 16, ProgramState.screenHeight - 7);
-					GeneralDrawUtil.DrawBox((short)fuelConsoleColour, 14, ProgramState.screenHeight - 6, ProgramState.screenWidth - 14, ProgramState.screenHeight);
+					GeneralDrawUtil.DrawBox(fuelConsoleColour, 16, ProgramState.screenHeight - 8, ProgramState.screenWidth - 16, ProgramState.screenHeight);
+					GeneralDrawUtil.DrawCharacter(fuelConsoleColour, fuelConsoleColour, '█', 15, ProgramState.screenHeight - 7);
+					GeneralDrawUtil.DrawCharacter(fuelConsoleColour, fuelConsoleColour, '█', ProgramState.screenWidth - 16, ProgramState.screenHeight - 7);
+					GeneralDrawUtil.DrawBox(fuelConsoleColour, 14, ProgramState.screenHeight - 6, ProgramState.screenWidth - 14, ProgramState.screenHeight);
 					break;
 			}
 			if (GameState.hoveringOverTown > -1) {
-				Entity hoverOverEntity = GameState.entities[(int)GameState.hoveringOverTown];
+				Entity hoverOverEntity = GameState.entities[GameState.hoveringOverTown];
 				if (hoverOverEntity != null) {
 					GeneralDrawUtil.DrawButton(hoverOverEntity.name, ProgramState.neutralInterfaceColour, ProgramState.midScreenX - hoverOverEntity.name.Length / 2 - 2, 0, 1);
 				}
 			}
 			GeneralDrawUtil.DrawButton(ProgramState.text.GetText("manipulation"), ProgramState.actionInterfaceColour, 0, ProgramState.screenHeight - 6, 0, 'n');
-			GeneralDrawUtil.DrawColouredText("╠═══════╣", (short)0, ProgramState.midScreenX - 2, ProgramState.screenHeight - 7);
+			GeneralDrawUtil.DrawColouredText("╠═══════╣", 0, ProgramState.midScreenX - 2, ProgramState.screenHeight - 7);
 			// The marker on the horizontal bar moves 10 cells per unit of X velocity away from its
 			// resting column.
 			GeneralDrawUtil.DrawCharacter(barColour, '█', (int)(ProgramState.midScreenX + GameState.playerVelocityX * 10) + 2, ProgramState.screenHeight - 7);
-			GeneralDrawUtil.DrawCharacter((short)0, '╦', ProgramState.midScreenX - 6, ProgramState.screenHeight - 6);
-			GeneralDrawUtil.DrawCharacter((short)0, '║', ProgramState.midScreenX - 6, ProgramState.screenHeight - 5);
-			GeneralDrawUtil.DrawCharacter((short)0, '║', ProgramState.midScreenX - 6, ProgramState.screenHeight - 4);
-			GeneralDrawUtil.DrawCharacter((short)0, '║', ProgramState.midScreenX - 6, ProgramState.screenHeight - 3);
-			GeneralDrawUtil.DrawCharacter((short)0, '╩', ProgramState.midScreenX - 6, ProgramState.screenHeight - 2);
+			GeneralDrawUtil.DrawCharacter(0, '╦', ProgramState.midScreenX - 6, ProgramState.screenHeight - 6);
+			GeneralDrawUtil.DrawCharacter(0, '║', ProgramState.midScreenX - 6, ProgramState.screenHeight - 5);
+			GeneralDrawUtil.DrawCharacter(0, '║', ProgramState.midScreenX - 6, ProgramState.screenHeight - 4);
+			GeneralDrawUtil.DrawCharacter(0, '║', ProgramState.midScreenX - 6, ProgramState.screenHeight - 3);
+			GeneralDrawUtil.DrawCharacter(0, '╩', ProgramState.midScreenX - 6, ProgramState.screenHeight - 2);
 			// The vertical indicator moves 10 rows per unit of Z velocity, centred 4 rows above
 			// the bottom.
 			GeneralDrawUtil.DrawCharacter(barColour, '■', ProgramState.midScreenX - 6, (int)(ProgramState.screenHeight + GameState.playerVelocityZ * 10 - 4));
@@ -552,13 +549,13 @@ namespace Game
 			GeneralDrawUtil.DrawBox(0, ProgramState.midScreenX - 23, ProgramState.screenHeight - 4, ProgramState.midScreenX - 20, ProgramState.screenHeight - 1);
 			// Docking is offered only while over a town and not moving; otherwise the control is
 			// greyed out.
-			if ((GameState.hoveringOverTown > -1 && !GameUtil.PlayerIsMoving())) {
-				GeneralDrawUtil.DrawCharacter(barColour, (short)0, '¿', ProgramState.midScreenX - 22, ProgramState.screenHeight - 3);
+			if (GameState.hoveringOverTown > -1 && !GameUtil.PlayerIsMoving()) {
+				GeneralDrawUtil.DrawCharacter(barColour, 0, '¿', ProgramState.midScreenX - 22, ProgramState.screenHeight - 3);
 				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("dock"), ProgramState.actionInterfaceColour, ProgramState.midScreenX - 20, ProgramState.screenHeight - 4, 0, 'c');
 			}
 			else {
-				GeneralDrawUtil.DrawCharacter((short)7, (short)0, '¿', ProgramState.midScreenX - 22, ProgramState.screenHeight - 3);
-				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("dock"), (short)8, ProgramState.midScreenX - 20, ProgramState.screenHeight - 4, 0);
+				GeneralDrawUtil.DrawCharacter(7, 0, '¿', ProgramState.midScreenX - 22, ProgramState.screenHeight - 3);
+				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("dock"), 8, ProgramState.midScreenX - 20, ProgramState.screenHeight - 4, 0);
 			}
 			// Horizontal trim is shown as active only at altitude 2 or above.
 			if (GameState.playerY >= Constant.MIN_FLIGHT_HEIGHT) {
@@ -568,10 +565,10 @@ namespace Game
 				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimWest"), ProgramState.actionInterfaceColour, ProgramState.midScreenX - 3, ProgramState.screenHeight - 6, 0, '←');
 			}
 			else {
-				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimNorth"), (short)8, ProgramState.midScreenX - 12, ProgramState.screenHeight - 7, 0, '↑');
-				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimSouth"), (short)8, ProgramState.midScreenX - 12, ProgramState.screenHeight - 3, 0, '↓');
-				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimEast"), (short)8, ProgramState.midScreenX + 3, ProgramState.screenHeight - 6, 0, '→');
-				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimWest"), (short)8, ProgramState.midScreenX - 3, ProgramState.screenHeight - 6, 0, '←');
+				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimNorth"), 8, ProgramState.midScreenX - 12, ProgramState.screenHeight - 7, 0, '↑');
+				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimSouth"), 8, ProgramState.midScreenX - 12, ProgramState.screenHeight - 3, 0, '↓');
+				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimEast"), 8, ProgramState.midScreenX + 3, ProgramState.screenHeight - 6, 0, '→');
+				GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimWest"), 8, ProgramState.midScreenX - 3, ProgramState.screenHeight - 6, 0, '←');
 			}
 			GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimUp"), ProgramState.actionInterfaceColour, ProgramState.midScreenX + 16, ProgramState.screenHeight - 6, 0, '+');
 			GeneralDrawUtil.DrawButton(ProgramState.text.GetText("trimDown"), ProgramState.actionInterfaceColour, ProgramState.midScreenX + 16, ProgramState.screenHeight - 3, 0, '-');
