@@ -455,12 +455,12 @@ namespace Game
 		public enum GROUND_TILE {DEEP_WATER = TIL_DEEP_SEA, WATER = TIL_SHALLOW_WATER, SAND = TIL_SAND, DIRT = TIL_SOIL, SCORCH = TIL_LAVA, SWAMP = TIL_YOUTH_WATER, DIRT_PATH = TIL_YARD, SAND_PATH = TIL_BOARDS, LEAVES = TIL_SNOW};
 		
 		/// <summary>
-		/// Length 14 must match MAX_GROUND_TILES, because each ground tile id from 1 to 13 indexes
+		/// Sized by MAX_GROUND_TILES, because each ground tile id from 1 to 13 indexes
 		/// this array directly. Index 0 is never assigned in the static constructor and keeps its
 		/// default of 0.
 		/// </summary>
-		public static readonly short[] GROUND_BACK_COLOURS = new short[14];
-		public static readonly short[] GROUND_FRONT_COLOURS = new short[14];
+		public static readonly short[] GROUND_BACK_COLOURS = new short[MAX_GROUND_TILES];
+		public static readonly short[] GROUND_FRONT_COLOURS = new short[MAX_GROUND_TILES];
 		
 		/// <summary>
 		/// On-tile ids reuse the numbers of ground and air ids. They are told apart only by which
@@ -557,11 +557,11 @@ namespace Game
 		public const short MAX_ON_TILES = 259;
 		
 		/// <summary>
-		/// Length 259 must match MAX_ON_TILES; the highest on-tile id, TIL_TECHNICAL_LAVA, is 258.
+		/// Sized by MAX_ON_TILES; the highest on-tile id, TIL_TECHNICAL_LAVA, is 258.
 		/// Ids with no entry in the static constructor keep colour 0.
 		/// </summary>
-		public static readonly short[] ON_BACK_COLOURS = new short[259];
-		public static readonly short[] ON_FRONT_COLOURS = new short[259];
+		public static readonly short[] ON_BACK_COLOURS = new short[MAX_ON_TILES];
+		public static readonly short[] ON_FRONT_COLOURS = new short[MAX_ON_TILES];
 		
 		public const short TIL_CLOUD = 1;
 		public const short TIL_SWARM = 2;
@@ -572,10 +572,10 @@ namespace Game
 		public const short MAX_AIR_TILES = 7;
 		
 		/// <summary>
-		/// Length 7 must match MAX_AIR_TILES; air ids run from 1 to 6 and index 0 is left at its
+		/// Sized by MAX_AIR_TILES; air ids run from 1 to 6 and index 0 is left at its
 		/// default.
 		/// </summary>
-		public static readonly short[] AIR_COLOURS = new short[7];
+		public static readonly short[] AIR_COLOURS = new short[MAX_AIR_TILES];
 		
 		/// <summary>
 		/// Skin colours are limited to these five values. Eye, hair and mouth may use any of 0 to
@@ -705,17 +705,17 @@ namespace Game
 		/// Same length and indexing as GROUND_BACK_COLOURS; unassigned slots hold the default '\0'
 		/// character.
 		/// </summary>
-		public static readonly char[] GROUND_CHARACTERS = new char[14];
+		public static readonly char[] GROUND_CHARACTERS = new char[MAX_GROUND_TILES];
 		public const char TRANSPARENT_CHARACTER = '₧';
 		/// <summary>
 		/// Same length and indexing as ON_BACK_COLOURS, so every on-tile id up to 258 can be looked
 		/// up without a bounds error.
 		/// </summary>
-		public static readonly char[] ON_CHARACTERS = new char[259];
+		public static readonly char[] ON_CHARACTERS = new char[MAX_ON_TILES];
 		/// <summary>
 		/// Same length and indexing as AIR_COLOURS.
 		/// </summary>
-		public static readonly char[] AIR_CHARACTERS = new char[7];
+		public static readonly char[] AIR_CHARACTERS = new char[MAX_AIR_TILES];
 		
 		public const string FILE_EXTENSION_CONFIG = ".cfg";
 		
