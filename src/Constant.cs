@@ -586,12 +586,7 @@ namespace Game
 		public static readonly short[] PERMITTED_HAIR_COLOURS = {0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15};
 		public static readonly short[] PERMITTED_MOUTH_COLOURS = {0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15};
 
-		/// <summary>
-		/// These are raw tile ids, not constants, so renumbering a TIL_ value will not update them.
-		/// Against the current constants they are bubble 48, oracot 49, garlic 51, ceramic 53,
-		/// gemstone 55, seaweed 64, the four seeds 7, 10, 13 and 16, and shell 251.
-		/// </summary>
-		public static readonly short[] RANDOM_BARREL_ITEMS = {48, 49, 51, 53, 55, 64, 7, 10, 13, 16, 251};
+		public static readonly short[] RANDOM_BARREL_ITEMS = {TIL_BUBBLE, TIL_ORACOT, TIL_GARLIC, TIL_CERAMIC, TIL_GEMSTONE, TIL_SEAWEED, TIL_BUBBLE_SEED, TIL_ORACOT_SEED, TIL_COTTON_SEED, TIL_GARLIC_SEED, TIL_SHELL};
 		
 		public const int DEFAULT_WINDOW_X = 400;
 		public const int DEFAULT_WINDOW_Y = 40;
