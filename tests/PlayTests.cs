@@ -5,9 +5,9 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// One test for each job of the game, through the processors as Processor joins them.
+    /// One test for each thing the game does, through the processors as Processor joins them.
     /// </summary>
-    public class JobTests
+    public class PlayTests
     {
         private readonly Input input = new Input();
         private readonly Beeper beeper = new Beeper();
