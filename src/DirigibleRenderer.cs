@@ -9,7 +9,7 @@ namespace Game
 			// The world is drawn as from overhead, which leaves out the overhead panels in this
 			// perspective.
 			overheadRenderer.Draw();
-			GeneralDrawUtil.DrawCharacter((short)13, ProgramState.flash ? '╬' : '┼', GameState.markerX, GameState.markerZ);
+			GeneralDrawUtil.DrawCharacter(13, ProgramState.flash ? '╬' : '┼', GameState.markerX, GameState.markerZ);
 			DrawInventory();
 		}
 
@@ -33,7 +33,7 @@ namespace Game
 					GeneralDrawUtil.DrawColouredText(countText, colour, ProgramState.screenWidth - countText.Length - 2, slot + 1);
 				}
 				if (slot == selectedSlot) {
-					GeneralDrawUtil.DrawCharacter((short)14, '►', left + 1, slot + 1);
+					GeneralDrawUtil.DrawCharacter(14, '►', left + 1, slot + 1);
 				}
 			}
 			GeneralDrawUtil.DrawText(ProgramState.text.GetText("dirigibleKeys"), left + 2, Constant.INVENTORY_SIZE + 2);

@@ -45,7 +45,7 @@ namespace Game
             {
                 if (!IsEmpty(inventory, slot) && inventory[slot, 0] == id)
                 {
-                    int taken = System.Math.Min(count, (int)inventory[slot, 1]);
+                    int taken = System.Math.Min(count, inventory[slot, 1]);
                     inventory[slot, 1] -= (short)taken;
                     count -= taken;
                     if (inventory[slot, 1] == 0)

@@ -136,7 +136,7 @@ namespace Game
 			if (message != null) {
 				string line = " " + message + " ";
 				for (int i = 0; i < line.Length; i++) {
-					GeneralDrawUtil.DrawCharacter(warning != null ? (short)12 : (short)15, (short)0, line[i], ProgramState.midScreenX - line.Length / 2 + i, ProgramState.screenHeight - 9);
+					GeneralDrawUtil.DrawCharacter(warning != null ? (short)12 : (short)15, 0, line[i], ProgramState.midScreenX - line.Length / 2 + i, ProgramState.screenHeight - 9);
 				}
 			}
 		}

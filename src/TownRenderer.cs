@@ -166,7 +166,7 @@ namespace Game
 			for (int row = 0; row < frame.Length; row++) {
 				for (int column = 0; column < frame[row].Length; column++) {
 					if (frame[row][column] != Constant.TRANSPARENT_CHARACTER) {
-						GeneralDrawUtil.DrawCharacter((short)14, frame[row][column], left + column, top + row);
+						GeneralDrawUtil.DrawCharacter(14, frame[row][column], left + column, top + row);
 					}
 				}
 			}
