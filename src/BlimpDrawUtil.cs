@@ -20,7 +20,7 @@ namespace Game
 
         public static void DrawBlimp(int blimp, bool facingLeft, int x, int y)
         {
-            string[] sprite = GetSprite(blimp);
+            string[] sprite = SPRITES[blimp];
             for (int row = 0; row < sprite.Length; row++)
             {
                 for (int column = 0; column < sprite[row].Length; column++)
@@ -39,7 +39,7 @@ namespace Game
         /// </summary>
         public static void DrawBlimpShadow(int blimp, bool facingLeft, int x, int y)
         {
-            string[] sprite = GetSprite(blimp);
+            string[] sprite = SPRITES[blimp];
             for (int row = 0; row < sprite.Length; row++)
             {
                 for (int column = 0; column < sprite[row].Length; column++)
@@ -52,11 +52,6 @@ namespace Game
                     }
                 }
             }
-        }
-
-        private static string[] GetSprite(int blimp)
-        {
-            return SPRITES[blimp];
         }
 
         private static char GetCharacter(string[] sprite, bool facingLeft, int column, int row)
